@@ -71,7 +71,8 @@ namespace PdfFactory
 
             // Only the application is released; if Open or ExportAsFixedFormat throws, Quit is
             // never reached and Word keeps running.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(appWord);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(appWord))
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(appWord);
         }
 
         public static void ExcelToPdf(string inputFile, string outputFile)
@@ -93,14 +94,17 @@ namespace PdfFactory
 
             // Each COM object is released in child-to-parent order, worksheet before workbook
             // before application, so Excel can exit after Quit.
-            System.Runtime.InteropServices.Marshal.FinalReleaseComObject(worksheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(worksheet))
+                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(worksheet);
 
             // False closes without saving so the source workbook is unchanged.
             workBook.Close(false, Type.Missing, Type.Missing);
-            System.Runtime.InteropServices.Marshal.FinalReleaseComObject(workBook);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workBook))
+                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(workBook);
 
             appExcel.Quit();
-            System.Runtime.InteropServices.Marshal.FinalReleaseComObject(appExcel);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(appExcel))
+                System.Runtime.InteropServices.Marshal.FinalReleaseComObject(appExcel);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace PdfFactory
         /// </summary>
         public static void WriteIntToRegistry(RegistryKey rk, string item, int value)
         {
-            rk.SetValue(item, value, RegistryValueKind.String);
+            rk.SetValue(item, value.ToString(), RegistryValueKind.String);
         }
 
         /// <summary>
