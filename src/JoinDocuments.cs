@@ -35,10 +35,10 @@ namespace PdfFactory
                             ConvertDocument.WordToPdf(node.document.GetFullName(), pdfFile);
                     }
 
-                    PdfDocument source = PdfReader.Open(pdfFile, PdfDocumentOpenMode.Import);
                     int firstPage = target.PageCount;
-                    foreach (PdfPage page in source.Pages)
-                        target.AddPage(page);
+                    using (PdfDocument source = PdfReader.Open(pdfFile, PdfDocumentOpenMode.Import))
+                        foreach (PdfPage page in source.Pages)
+                            target.AddPage(page);
                     if (bookmarks)
                         target.Outlines.Add(node.document.GetDisplayName(), target.Pages[firstPage]);
                 }
