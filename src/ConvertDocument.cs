@@ -34,7 +34,6 @@ namespace PdfFactory
                 ref writePasswordTemplate, ref format, ref encoding, ref visible, ref openAndRepair,
                 ref documentDirection, ref noEncodingDialog, ref xmlTransform);
 
-            string outputFileName = outputFile;
             WdExportFormat exportFormat = WdExportFormat.wdExportFormatPDF;
             bool openAfterExport = false;
             WdExportOptimizeFor exportOptimizeFor = WdExportOptimizeFor.wdExportOptimizeForPrint;
@@ -53,7 +52,7 @@ namespace PdfFactory
             bool useISO19005_1 = false;
             object exportFormatPDF = System.Type.Missing;
 
-            wordDocument.ExportAsFixedFormat(outputFileName, exportFormat, openAfterExport, exportOptimizeFor, exportRange, startPage, endPage, exportItem, includeDocProps, keepIRM, createBookmarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref exportFormatPDF);
+            wordDocument.ExportAsFixedFormat(outputFile, exportFormat, openAfterExport, exportOptimizeFor, exportRange, startPage, endPage, exportItem, includeDocProps, keepIRM, createBookmarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref exportFormatPDF);
 
             // False discards changes; the document was opened read-only and must not be saved
             // back.
