@@ -50,9 +50,9 @@ namespace PdfFactory
             bool docStructureTags = true;
             bool bitmapMissingFonts = true;
             bool useISO19005_1 = false;
-            object exportFormatPDF = System.Type.Missing;
+            object fixedFormatExtClassPtr = System.Type.Missing;
 
-            wordDocument.ExportAsFixedFormat(outputFile, exportFormat, openAfterExport, exportOptimizeFor, exportRange, startPage, endPage, exportItem, includeDocProps, keepIRM, createBookmarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref exportFormatPDF);
+            wordDocument.ExportAsFixedFormat(outputFile, exportFormat, openAfterExport, exportOptimizeFor, exportRange, startPage, endPage, exportItem, includeDocProps, keepIRM, createBookmarks, docStructureTags, bitmapMissingFonts, useISO19005_1, ref fixedFormatExtClassPtr);
 
             // False discards changes; the document was opened read-only and must not be saved
             // back.
