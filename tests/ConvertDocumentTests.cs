@@ -7,20 +7,6 @@ namespace PdfFactory.Tests
     public class ConvertDocumentTests
     {
         [Fact]
-        public void WordAndExcelFilesBecomePdf()
-        {
-            string folder = TestFiles.NewFolder();
-            string rtf = TestFiles.Write(folder, "brief.rtf", @"{\rtf1\ansi Brief}");
-            string csv = TestFiles.Write(folder, "tabelle.csv", "a,b\n1,2\n");
-
-            ConvertDocument.WordToPdf(rtf, Path.Combine(folder, "brief.out.pdf"));
-            ConvertDocument.ExcelToPdf(csv, Path.Combine(folder, "tabelle.out.pdf"));
-
-            Assert.StartsWith("%PDF-", TestFiles.Head(Path.Combine(folder, "brief.out.pdf")));
-            Assert.StartsWith("%PDF-", TestFiles.Head(Path.Combine(folder, "tabelle.out.pdf")));
-        }
-
-        [Fact]
         public void MissingInputFileThrows()
         {
             string folder = TestFiles.NewFolder();

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.IO;
-using System.Text;
 using PdfSharp.Pdf;
 
 namespace PdfFactory.Tests
@@ -41,14 +40,6 @@ namespace PdfFactory.Tests
             start.RedirectStandardOutput = true;
             using (Process process = Process.Start(start))
                 return process.StandardOutput.ReadToEnd();
-        }
-
-        public static string Head(string path)
-        {
-            byte[] head = new byte[5];
-            using (FileStream stream = File.OpenRead(path))
-                stream.Read(head, 0, head.Length);
-            return Encoding.ASCII.GetString(head);
         }
     }
 }
